@@ -107,6 +107,11 @@ namespace Dbasic
                         cPPC = "false";
                     }
                 }
+                else if (b4pdir.StartsWith("file:/"))
+                {
+                    b4pdir = b4pdir.Remove(0, 5);
+                    cPPC = "false";
+                }
                 
                 var__main_args = args;
                 initialize();
@@ -1443,7 +1448,7 @@ namespace Dbasic
                     {
                         __main_flib.FullScreen(bool.Parse(("true").ToLower(cul)), bool.Parse(("true").ToLower(cul)));
                     }
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, b4pdir + "\\Data.dat")).ToString().ToLower(cul) == ("false").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Data.dat")).ToString().ToLower(cul) == ("false").ToLower(cul))
                     {
                         if (mainForm != null)
                         {
@@ -1455,7 +1460,7 @@ namespace Dbasic
                         }
                         return "";
                     }
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, b4pdir + "\\Fuente.clb")).ToString().ToLower(cul) == ("true").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Fuente.clb")).ToString().ToLower(cul) == ("true").ToLower(cul))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Fuente.clb"), System.Text.Encoding.UTF8));
                         charCode = ((32).ToString(cul));
@@ -1569,7 +1574,7 @@ namespace Dbasic
                     __main_colr.TickFrequency = 256;
                     __main_colg.TickFrequency = 256;
                     __main_colb.TickFrequency = 256;
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, b4pdir + "\\Config.cfg")).ToString().ToLower(cul) == ("true").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Config.cfg")).ToString().ToLower(cul) == ("true").ToLower(cul))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Config.cfg"), System.Text.Encoding.UTF8));
                         __main_cbcolor.SelectedIndex = ((int) (double.Parse(((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine(), cul)));
@@ -1628,7 +1633,7 @@ namespace Dbasic
                         __main_cbcolor.SelectedIndex = 5;
                         __main_cbvel.Value = 4;
                     }
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, b4pdir + "\\Frases.txt")).ToString().ToLower(cul) == ("true").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Frases.txt")).ToString().ToLower(cul) == ("true").ToLower(cul))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Frases.txt"), System.Text.Encoding.UTF8));
                         string firstRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
