@@ -116,7 +116,13 @@ namespace LedBanner.Tests
                 banner.Post(delegate { Control<System.Windows.Forms.Button>(banner, "bok").PerformClick(); return null; });
                 AssertScrolls(banner, Red, "HI");
                 AssertLeds(banner, Red, true);
-                Xunit.Assert.False(banner.On(() => Control<TabControl.TabControl>(banner, "tab").Visible));
+                banner.On(delegate
+                {
+                    Xunit.Assert.False(Control<TabControl.TabControl>(banner, "tab").Visible);
+                    System.Drawing.Bitmap shown = new System.Drawing.Bitmap(240, 320);
+                    banner.Form.DrawToBitmap(shown, new System.Drawing.Rectangle(0, 0, 240, 320));
+                    Xunit.Assert.Equal(banner.Form.MyBitmap.GetPixel(2, 317), shown.GetPixel(2, 317));
+                });
                 Xunit.Assert.Equal(new[] { "134", "16711680", "2", "1", "1", "1", "Hi" }, System.IO.File.ReadAllLines(System.IO.Path.Combine(Banner.Folder, "Config.cfg")));
                 banner.Tap();
             }
