@@ -108,9 +108,10 @@ namespace Dbasic.EnhancedControls
             }
         }
 
+        // The image stretched over the corners (x1, y1) and (x2, y2), both inside it, as line's box.
         public void drawImage(System.Drawing.Graphics g, System.Drawing.Image image, int x1, int y1, int x2, int y2)
         {
-            g.DrawImage(image, System.Drawing.Rectangle.FromLTRB(x1, y1, x2, y2));
+            g.DrawImage(image, System.Drawing.Rectangle.FromLTRB(x1, y1, x2 + 1, y2 + 1));
             Invalidate();
         }
 
