@@ -244,7 +244,7 @@ namespace Dbasic
             var__main_ancho = "240";
             var__main_alto = "372";
             var__main_li = "64";
-            var__main_car = new string[10000];
+            var__main_car = new string[65536];
             var__main_orientacion = (-1).ToString(cul);
             var__main_a8 = "0";
             var__main_h8 = "0";
@@ -1618,7 +1618,7 @@ namespace Dbasic
                         {
                             __main_invert.Checked = bool.Parse(("false").ToLower(cul));
                         }
-                        string messageRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                        string messageRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadToEnd().TrimEnd('\r', '\n');
                         messageLine = messageRead;
                         __main_mens.Text = (messageRead == null) ? "@eof@" : (messageLine);
                         if (htStreams.Contains("_main_c1"))

@@ -57,7 +57,7 @@ namespace LedBanner.Tests
         [Xunit.Fact]
         public void ConfigGivesSquaresCapitalsEmoticonsAndSpeed()
         {
-            using (Banner banner = new Banner("134\n16711680\n3\n1\n1\n0\nab :-)\n"))
+            using (Banner banner = new Banner("134\n16711680\n3\n1\n1\n0\nab \u2713:-)\n"))
             {
                 AssertScrolls(banner, Red, "AB\u008c");
                 AssertLeds(banner, Red, true);
@@ -106,7 +106,7 @@ namespace LedBanner.Tests
                 banner.Tap();
                 banner.On(delegate
                 {
-                    Control<System.Windows.Forms.TextBox>(banner, "mens").Text = "Hi";
+                    Control<System.Windows.Forms.TextBox>(banner, "mens").Text = "Hi\nYo";
                     Control<System.Windows.Forms.ComboBox>(banner, "cbcolor").SelectedIndex = 134;
                     Control<TrackBar.TrackBar>(banner, "cbvel").Value = 2;
                     Control<System.Windows.Forms.RadioButton>(banner, "mode2").Checked = true;
@@ -114,7 +114,7 @@ namespace LedBanner.Tests
                     Control<System.Windows.Forms.CheckBox>(banner, "invert").Checked = true;
                 });
                 banner.Post(delegate { Control<System.Windows.Forms.Button>(banner, "bok").PerformClick(); return null; });
-                AssertScrolls(banner, Red, "HI");
+                AssertScrolls(banner, Red, "HIYO");
                 AssertLeds(banner, Red, true);
                 banner.On(delegate
                 {
@@ -123,7 +123,7 @@ namespace LedBanner.Tests
                     banner.Form.DrawToBitmap(shown, new System.Drawing.Rectangle(0, 0, 240, 320));
                     Xunit.Assert.Equal(banner.Form.MyBitmap.GetPixel(2, 317), shown.GetPixel(2, 317));
                 });
-                Xunit.Assert.Equal(new[] { "134", "16711680", "2", "1", "1", "1", "Hi" }, System.IO.File.ReadAllLines(System.IO.Path.Combine(Banner.Folder, "Config.cfg")));
+                Xunit.Assert.Equal(new[] { "134", "16711680", "2", "1", "1", "1", "Hi", "Yo" }, System.IO.File.ReadAllLines(System.IO.Path.Combine(Banner.Folder, "Config.cfg")));
                 banner.Tap();
             }
             using (Banner banner = new Banner(System.IO.File.ReadAllText(System.IO.Path.Combine(Banner.Folder, "Config.cfg"))))
@@ -136,7 +136,7 @@ namespace LedBanner.Tests
                     Xunit.Assert.True(Control<System.Windows.Forms.CheckBox>(banner, "convm").Checked);
                     Xunit.Assert.True(Control<System.Windows.Forms.RadioButton>(banner, "mode2").Checked);
                     Xunit.Assert.True(Control<System.Windows.Forms.CheckBox>(banner, "invert").Checked);
-                    Xunit.Assert.Equal("Hi", Control<System.Windows.Forms.TextBox>(banner, "mens").Text);
+                    Xunit.Assert.Equal("Hi\nYo", Control<System.Windows.Forms.TextBox>(banner, "mens").Text);
                 });
             }
         }
