@@ -339,9 +339,8 @@ namespace Dbasic
                 double index0 = (charIndex == "" ? 0 : double.Parse(charIndex, cul));
                 for (; ((step0 > 0) && (index0 <= limit0)) || ((step0 < 0) && (index0 >= limit0)); index0 += step0)
                 {
-                    string letterEntry = ((string[]) var__main_car)[text[(int) (((charIndex == "") ? 0 : double.Parse(charIndex, cul)))].ToString(cul)[0]];
-                    letter = letterEntry;
-                    var__main_letra = (letterEntry == null) ? "" : (letter);
+                    letter = ((string[]) var__main_car)[text[(int) (((charIndex == "") ? 0 : double.Parse(charIndex, cul)))].ToString(cul)[0]];
+                    var__main_letra = (letter == null) ? "" : (letter);
                     bits += var__main_letra.Replace(",", "");
                     bits += "0000000000000000";
                     charIndex = (((index0) + step0).ToString(cul));
@@ -1469,24 +1468,17 @@ namespace Dbasic
                         double index4 = (charCode == "" ? 0 : double.Parse(charCode, cul));
                         for (; ((step4 > 0) && (index4 <= limit4)) || ((step4 < 0) && (index4 >= limit4)); index4 += step4)
                         {
-                            string[] glyphs = ((string[]) var__main_car);
-                            int glyphSlot = ((int)((charCode == "") ? 0 : double.Parse(charCode, cul)));
-                            string readLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                            fontLine = readLine;
-                            glyphs[glyphSlot] = (readLine == null) ? "@eof@" : (fontLine);
-                            string storedGlyph = ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
-                            glyphCheck = storedGlyph;
-                            if (LCompareEqual(((storedGlyph == null) ? "" : (glyphCheck)), ((0).ToString(cul))))
+                            fontLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                            ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = (fontLine == null) ? "@eof@" : (fontLine);
+                            glyphCheck = ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
+                            if (LCompareEqual(((glyphCheck == null) ? "" : (glyphCheck)), ((0).ToString(cul))))
                             {
                                 ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = ("63636363636363636300000000000063630000000000006363636363636363630000000000000000");
                             }
                             else
                             {
-                                string[] paddedGlyphs = ((string[]) var__main_car);
-                                int paddedSlot = ((int) ((charCode == "" ? 0 : double.Parse(charCode, cul))));
-                                string currentGlyph = ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
-                                glyphLine = currentGlyph;
-                                paddedGlyphs[paddedSlot] = ((currentGlyph == null) ? "" : (glyphLine)) + ("0000000000000000");
+                                glyphLine = ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
+                                ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = ((glyphLine == null) ? "" : (glyphLine)) + ("0000000000000000");
                             }
                             charCode = (((index4) + step4).ToString(cul));
                         }
@@ -1578,16 +1570,14 @@ namespace Dbasic
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Config.cfg"), System.Text.Encoding.UTF8));
                         __main_cbcolor.SelectedIndex = ((int) (double.Parse(((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine(), cul)));
-                        string colorRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                        colorLine = colorRead;
-                        var__main_colorled = (colorRead == null) ? "@eof@" : (colorLine);
+                        colorLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                        var__main_colorled = (colorLine == null) ? "@eof@" : (colorLine);
                         __main_colr.Value = (int) System.Math.Floor((var__main_colorled == "" ? 0 : double.Parse(var__main_colorled, cul)) / 65536);
                         __main_colg.Value = (int) System.Math.Floor((((var__main_colorled == "" ? 0 : double.Parse(var__main_colorled, cul)) - (__main_colr.Value * 65536)) / 256));
                         __main_colb.Value = (int) ((var__main_colorled == "" ? 0 : double.Parse(var__main_colorled, cul)) - (__main_colr.Value * 65536) - (__main_colg.Value * 256));
                         __main_cbvel.Value = (int) (double.Parse(((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine(), cul));
-                        string upperRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                        upperLine = upperRead;
-                        configValue = (upperRead == null) ? "@eof@" : (upperLine);
+                        upperLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                        configValue = (upperLine == null) ? "@eof@" : (upperLine);
                         if (LCompareEqual(configValue, ((1).ToString(cul))))
                         {
                             __main_convm.Checked = bool.Parse(("true").ToLower(cul));
@@ -1596,9 +1586,8 @@ namespace Dbasic
                         {
                             __main_convm.Checked = bool.Parse(("false").ToLower(cul));
                         }
-                        string modeRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                        modeLine = modeRead;
-                        configValue = (modeRead == null) ? "@eof@" : (modeLine);
+                        modeLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                        configValue = (modeLine == null) ? "@eof@" : (modeLine);
                         if (LCompareEqual(configValue, ((0).ToString(cul))))
                         {
                             __main_mode1.Checked = bool.Parse(("true").ToLower(cul));
@@ -1607,9 +1596,8 @@ namespace Dbasic
                         {
                             __main_mode2.Checked = bool.Parse(("true").ToLower(cul));
                         }
-                        string invertRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                        invertLine = invertRead;
-                        configValue = (invertRead == null) ? "@eof@" : (invertLine);
+                        invertLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                        configValue = (invertLine == null) ? "@eof@" : (invertLine);
                         if (LCompareEqual(configValue, ((1).ToString(cul))))
                         {
                             __main_invert.Checked = bool.Parse(("true").ToLower(cul));
@@ -1618,9 +1606,8 @@ namespace Dbasic
                         {
                             __main_invert.Checked = bool.Parse(("false").ToLower(cul));
                         }
-                        string messageRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadToEnd().TrimEnd('\r', '\n');
-                        messageLine = messageRead;
-                        __main_mens.Text = (messageRead == null) ? "@eof@" : (messageLine);
+                        messageLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadToEnd().TrimEnd('\r', '\n');
+                        __main_mens.Text = (messageLine == null) ? "@eof@" : (messageLine);
                         if (htStreams.Contains("_main_c1"))
                         {
                             ((IStream) htStreams["_main_c1"]).Close();
@@ -1636,22 +1623,19 @@ namespace Dbasic
                     if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Frases.txt")).ToString().ToLower(cul) == ("true").ToLower(cul))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Frases.txt"), System.Text.Encoding.UTF8));
-                        string firstRead = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                        firstPhrase = firstRead;
-                        phrase = (firstRead == null) ? "@eof@" : (firstPhrase);
+                        firstPhrase = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
+                        phrase = (firstPhrase == null) ? "@eof@" : (firstPhrase);
                         while (!(LCompareEqual(phrase, ("@eof@"))))
                         {
                             __main_listafrases.Items.Add(phrase);
-                            string nextPhrase;
                             if ((nextPhraseLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine()) != null)
                             {
-                                nextPhrase = nextPhraseLine;
+                                phrase = nextPhraseLine;
                             }
                             else
                             {
-                                nextPhrase = ("@eof@");
+                                phrase = ("@eof@");
                             }
-                            phrase = (nextPhrase);
                         }
                         if (htStreams.Contains("_main_c1"))
                         {
