@@ -269,7 +269,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.Left = 0;
-                __main_cbcolor.Width = (int) (__main_cbcolor.Width + __main_lcolor.Width);
+                __main_cbcolor.Width = __main_cbcolor.Width + __main_lcolor.Width;
                 __main_cbcolor.BringToFront();
                 return "";
             }
@@ -434,8 +434,8 @@ namespace Dbasic
         {
             try
             {
-                __main_cbcolor.Left = ((int) (__main_lcolor.Width));
-                __main_cbcolor.Width = (int) (__main_cbcolor.Width - __main_lcolor.Width);
+                __main_cbcolor.Left = __main_lcolor.Width;
+                __main_cbcolor.Width = __main_cbcolor.Width - __main_lcolor.Width;
                 return "";
             }
             catch (System.Exception __ex__)
@@ -1718,14 +1718,14 @@ namespace Dbasic
                 __main_frases.Height = (int) ((70 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_mens.Width = (int) (((tabWidth == "" ? 0 : double.Parse(tabWidth, cul)) - 6));
                 __main_mens.Height = (int) ((tabHeight == "" ? 0 : double.Parse(tabHeight, cul)) - __main_frases.Height - (56 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","Frases"), 0, (int) ((tabWidth == "" ? 0 : double.Parse(tabWidth, cul)) - __main_frases.Width - 8), (int) (__main_mens.Top + __main_mens.Height + 2));
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","Frases"), 0, (int) ((tabWidth == "" ? 0 : double.Parse(tabWidth, cul)) - __main_frases.Width - 8), __main_mens.Top + __main_mens.Height + 2);
                 __main_teclado.Width = (int) ((36 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_teclado.Height = (int) ((24 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","Teclado"), 0, (int) ((__main_tab.Width - __main_teclado.Width) / 2), (int) (__main_frases.Top + __main_frases.Height - __main_teclado.Height));
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","ConvM"), 0, (int) (__main_mens.Left), (int) (__main_frases.Top));
-                __main_flib.TextAlignment(CEnhancedObject.GetControlStringOrRef("main","LColor"), (int) (__main_flib.alRight));
-                __main_flib.TextAlignment(CEnhancedObject.GetControlStringOrRef("main","LVel"), (int) (__main_flib.alRight));
-                __main_flib.TextAlignment(CEnhancedObject.GetControlStringOrRef("main","LMensaje"), (int) (__main_flib.alCenter));
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","Teclado"), 0, (__main_tab.Width - __main_teclado.Width) / 2, __main_frases.Top + __main_frases.Height - __main_teclado.Height);
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","ConvM"), 0, __main_mens.Left, __main_frases.Top);
+                __main_flib.TextAlignment(CEnhancedObject.GetControlStringOrRef("main","LColor"), __main_flib.alRight);
+                __main_flib.TextAlignment(CEnhancedObject.GetControlStringOrRef("main","LVel"), __main_flib.alRight);
+                __main_flib.TextAlignment(CEnhancedObject.GetControlStringOrRef("main","LMensaje"), __main_flib.alCenter);
                 __main_lmensaje.Left = (int) ((198 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_lmensaje.Width = (int) ((218 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_lmensaje.Top = (int) ((90 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)) + (topOffset == "" ? 0 : double.Parse(topOffset, cul)));
@@ -1741,45 +1741,45 @@ namespace Dbasic
                 __main_lcolor.Width = (int) ((60 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_lcolor.Height = (int) ((50 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_cbcolor.Height = (int) ((150 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LColor"), 1, 0, (int) (__main_lr.Height * 3));
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LColor"), 1, 0, __main_lr.Height * 3);
                 __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","panel"), 1, 0, 0);
                 __main_panel.Width = (int) (((tabWidth == "" ? 0 : double.Parse(tabWidth, cul)) - 6));
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","CBColor"), 1, (int) (__main_lcolor.Width), (int) (__main_lr.Height * 3));
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","CBColor"), 1, __main_lcolor.Width, __main_lr.Height * 3);
                 __main_cbcolor.Width = (int) ((tabWidth == "" ? 0 : double.Parse(tabWidth, cul)) - __main_lcolor.Width - 6);
                 __main_panel.Height = (int) ((tabHeight == "" ? 0 : double.Parse(tabHeight, cul)) - __main_lr.Height - __main_cbcolor.Height - (56 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_panel.Top = (int) (__main_lr.Height);
-                __main_colr.Height = (int) (__main_panel.Height);
-                __main_colr.Width = (int) ((__main_lr.Width * 2));
+                __main_panel.Top = __main_lr.Height;
+                __main_colr.Height = __main_panel.Height;
+                __main_colr.Width = __main_lr.Width * 2;
                 __main_colg.Left = (int) ((__main_panel.Width / 3d * 1));
-                __main_colg.Height = (int) (__main_panel.Height);
-                __main_colg.Width = (int) ((__main_lg.Width * 2));
+                __main_colg.Height = __main_panel.Height;
+                __main_colg.Width = __main_lg.Width * 2;
                 __main_colb.Left = (int) ((__main_panel.Width / 3d * 2));
-                __main_colb.Height = (int) (__main_panel.Height);
-                __main_colb.Width = (int) ((__main_lb.Width * 2));
-                __main_cbcolor.Top = (int) ((__main_panel.Height + __main_lr.Height));
-                __main_lcolor.Top = (int) (__main_cbcolor.Top);
+                __main_colb.Height = __main_panel.Height;
+                __main_colb.Width = __main_lb.Width * 2;
+                __main_cbcolor.Top = __main_panel.Height + __main_lr.Height;
+                __main_lcolor.Top = __main_cbcolor.Top;
                 __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LR"), 1, 0, 0);
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LG"), 1, (int) (__main_colg.Left), 0);
-                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LB"), 1, (int) (__main_colb.Left), 0);
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LG"), 1, __main_colg.Left, 0);
+                __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","LB"), 1, __main_colb.Left, 0);
                 __main_tab.AddControl(CEnhancedObject.GetControlStringOrRef("main","Panel2"), 2, 0, 0);
-                __main_panel2.Width = (int) (__main_tab.Width);
-                __main_panel2.Height = (int) (__main_tab.Height);
-                __main_mode1.Width = (int) (__main_tab.Width);
+                __main_panel2.Width = __main_tab.Width;
+                __main_panel2.Height = __main_tab.Height;
+                __main_mode1.Width = __main_tab.Width;
                 __main_mode1.Height = (int) ((50 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_mode2.Width = (int) (__main_tab.Width);
+                __main_mode2.Width = __main_tab.Width;
                 __main_mode2.Height = (int) ((50 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_invert.Width = (int) (__main_tab.Width);
+                __main_invert.Width = __main_tab.Width;
                 __main_invert.Height = (int) ((50 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_mode1.Top = 0;
-                __main_mode2.Top = (int) (__main_mode1.Height);
-                __main_invert.Top = (int) ((__main_panel2.Height - __main_invert.Height) / 2);
+                __main_mode2.Top = __main_mode1.Height;
+                __main_invert.Top = (__main_panel2.Height - __main_invert.Height) / 2;
                 __main_lvel.Top = (int) (__main_panel2.Height - __main_invert.Height - (56 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_lvel.Width = (int) ((70 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_lvel.Height = (int) ((50 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
-                __main_cbvel.Width = (int) ((__main_tab.Width - __main_lvel.Width - 6));
-                __main_cbvel.Top = (int) (__main_lvel.Top);
-                __main_cbvel.Left = (int) (__main_lvel.Width);
-                __main_cbvel.Height = (int) (__main_lvel.Height);
+                __main_cbvel.Width = __main_tab.Width - __main_lvel.Width - 6;
+                __main_cbvel.Top = __main_lvel.Top;
+                __main_cbvel.Left = __main_lvel.Width;
+                __main_cbvel.Height = __main_lvel.Height;
                 __main_bok.Left = (int) ((182 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_bok.Width = (int) ((120 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
                 __main_bok.Height = (int) ((70 * ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 480)));
@@ -1823,7 +1823,7 @@ namespace Dbasic
                     CEnhancedObject.htShemotAzamim.Add(__main_bm,"__main_bm");
                 }
                 htControls.Remove("__main_drawer2");
-                __main_drawer2 = new ImageLib.Drawer((System.Drawing.Image) __main_bm.Value, mainForm);
+                __main_drawer2 = new ImageLib.Drawer(__main_bm.Value, mainForm);
                 htControls.Add("__main_drawer2", __main_drawer2);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_drawer2))
                 {
@@ -1851,7 +1851,7 @@ namespace Dbasic
                     CEnhancedObject.htShemotAzamim.Add(__main_bml,"__main_bml");
                 }
                 htControls.Remove("__main_drawer3");
-                __main_drawer3 = new ImageLib.Drawer((System.Drawing.Image) __main_bml.Value, mainForm);
+                __main_drawer3 = new ImageLib.Drawer(__main_bml.Value, mainForm);
                 htControls.Add("__main_drawer3", __main_drawer3);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_drawer3))
                 {
@@ -1936,7 +1936,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.SelectedIndex = 0;
-                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(((int) (__main_colr.Value)), ((int) (__main_colg.Value)), ((int) (__main_colb.Value))).ToArgb())));
+                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value).ToArgb())));
                 return "";
             }
             catch (System.Exception __ex__)
@@ -1950,7 +1950,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.SelectedIndex = 0;
-                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(((int) (__main_colr.Value)), ((int) (__main_colg.Value)), ((int) (__main_colb.Value))).ToArgb())));
+                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value).ToArgb())));
                 return "";
             }
             catch (System.Exception __ex__)
@@ -1967,8 +1967,8 @@ namespace Dbasic
                 __main_rd.Y = 0;
                 __main_rd.Width = ((int) ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul))));
                 __main_rd.Height = ((int) (((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (var__main_h8 == "" ? 0 : double.Parse(var__main_h8, cul)))));
-                __main_ro.Width = ((int) (__main_bm.Width));
-                __main_ro.Height = ((int) (__main_bm.Height));
+                __main_ro.Width = __main_bm.Width;
+                __main_ro.Height = __main_bm.Height;
                 __main_ro2.Y = ((int) (((var__main_h8 == "" ? 0 : double.Parse(var__main_h8, cul)) * __main_cbvel.Value)));
                 __main_drawer2.DrawImage1(__main_f.MyBitmap, __main_ro2.Value, __main_rd2.Value, bool.Parse(("true").ToLower(cul)));
                 __main_drawer.DrawImage1(__main_bm.Value, __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
@@ -2264,7 +2264,7 @@ namespace Dbasic
                 }
                 while (LCompareEqual(var__main_cerrar, ((0).ToString(cul))));
                 imageHeight = (((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 3 * 4).ToString(cul));
-                __main_f.drawImage(__main_f.foreGraphics, this.Other.GetBitmapFromString(__main_touchy[0]), (int) (0), (int) ((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (imageHeight == "" ? 0 : double.Parse(imageHeight, cul))) / 2)), (int) ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul))), (int) (((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (imageHeight == "" ? 0 : double.Parse(imageHeight, cul))) / 2) + (imageHeight == "" ? 0 : double.Parse(imageHeight, cul)) - 1)));
+                __main_f.drawImage(__main_f.foreGraphics, this.Other.GetBitmapFromString(__main_touchy[0]), 0, (int) ((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (imageHeight == "" ? 0 : double.Parse(imageHeight, cul))) / 2)), (int) ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul))), (int) (((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (imageHeight == "" ? 0 : double.Parse(imageHeight, cul))) / 2) + (imageHeight == "" ? 0 : double.Parse(imageHeight, cul)) - 1)));
                 __main_lmensaje.Visible = bool.Parse(("true").ToLower(cul));
                 __main_mens.Visible = bool.Parse(("true").ToLower(cul));
                 __main_cbcolor.Visible = bool.Parse(("true").ToLower(cul));
@@ -2320,7 +2320,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.SelectedIndex = 0;
-                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(((int) (__main_colr.Value)), ((int) (__main_colg.Value)), ((int) (__main_colb.Value))).ToArgb())));
+                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value).ToArgb())));
                 return "";
             }
             catch (System.Exception __ex__)
@@ -2351,7 +2351,7 @@ namespace Dbasic
             string flag = "";
             try
             {
-                __main_f.line(__main_f.foreGraphics, (0), (0), (int) (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width), (int) ((System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52 + 52)), System.Drawing.Color.FromArgb(1, 1, 1), bool.Parse(("true").ToLower(cul)), bool.Parse(("true").ToLower(cul)));
+                __main_f.line(__main_f.foreGraphics, (0), (0), System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52 + 52, System.Drawing.Color.FromArgb(1, 1, 1), bool.Parse(("true").ToLower(cul)), bool.Parse(("true").ToLower(cul)));
                 __main_lmensaje.Visible = bool.Parse(("false").ToLower(cul));
                 __main_mens.Visible = bool.Parse(("false").ToLower(cul));
                 __main_cbcolor.Visible = bool.Parse(("false").ToLower(cul));
