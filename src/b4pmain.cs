@@ -328,7 +328,7 @@ namespace Dbasic
                 text = text.Replace("^^", ((char) 157).ToString(cul));
                 text = text.Replace("XP", ((char) 158).ToString(cul));
                 text = text.Replace(":')", ((char) 159).ToString(cul));
-                if ((__main_convm.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))
+                if (__main_convm.Checked)
                 {
                     text = text.ToUpper(cul);
                 }
@@ -384,28 +384,28 @@ namespace Dbasic
                         led7 = this.Other.SubString(bits, (int) (((position == "") ? 0 : double.Parse(position, cul)) + ((rowOffset == "") ? 0 : double.Parse(rowOffset, cul)) + 14), 2);
                         __main_rd.X = 0;
                         __main_rd.Y = (int) (((var__main_alto == "") ? 0 : double.Parse(var__main_alto, cul)) - ((var__main_h8 == "") ? 0 : double.Parse(var__main_h8, cul)) * (((speed == "") ? 0 : double.Parse(speed, cul)) - ((row == "") ? 0 : double.Parse(row, cul)) + 1));
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led0 == "" ? 0 : double.Parse(led0, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led0 == "" ? 0 : double.Parse(led0, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 1);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led1 == "" ? 0 : double.Parse(led1, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led1 == "" ? 0 : double.Parse(led1, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 2);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led2 == "" ? 0 : double.Parse(led2, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led2 == "" ? 0 : double.Parse(led2, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 3);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led3 == "" ? 0 : double.Parse(led3, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led3 == "" ? 0 : double.Parse(led3, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 4);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led4 == "" ? 0 : double.Parse(led4, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led4 == "" ? 0 : double.Parse(led4, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 5);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led5 == "" ? 0 : double.Parse(led5, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led5 == "" ? 0 : double.Parse(led5, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 6);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led6 == "" ? 0 : double.Parse(led6, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led6 == "" ? 0 : double.Parse(led6, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         __main_rd.X = (int) ((var__main_a8 == "" ? 0 : double.Parse(var__main_a8, cul)) * 7);
-                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led7 == "" ? 0 : double.Parse(led7, cul)))])), __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                        __main_drawer.DrawImage1(((System.Drawing.Image) (__main_leds[(int) ((led7 == "" ? 0 : double.Parse(led7, cul)))])), __main_ro.Value, __main_rd.Value, true);
                         __main_drawer.Refresh(__main_rd.Value);
                         row = (((index3) + step3).ToString(cul));
                     }
@@ -449,7 +449,7 @@ namespace Dbasic
             try
             {
                 __main_mens.Text = ((__main_listafrases.Items[((int) ((var__main_index == "" ? 0 : double.Parse(var__main_index, cul))))].ToString()));
-                __main_listafrases.Visible = bool.Parse(("false").ToLower(cul));
+                __main_listafrases.Visible = false;
                 return "";
             }
             catch (System.Exception __ex__)
@@ -462,7 +462,7 @@ namespace Dbasic
         {
             try
             {
-                __main_hard.SIPEnabled = bool.Parse(("true").ToLower(cul));
+                __main_hard.SIPEnabled = true;
                 return "";
             }
             catch (System.Exception __ex__)
@@ -1355,7 +1355,7 @@ namespace Dbasic
                 if (__main_listafrases.Items.Count > 0)
                 {
                     __main_listafrases.BringToFront();
-                    __main_listafrases.Visible = bool.Parse(("true").ToLower(cul));
+                    __main_listafrases.Visible = true;
                 }
                 return "";
             }
@@ -1443,11 +1443,11 @@ namespace Dbasic
                     {
                         CEnhancedObject.htShemotAzamim.Add(__main_flib,"__main_flib");
                     }
-                    if ((cPPC).ToLower(cul) == ("true").ToLower(cul))
+                    if (cPPC == "true")
                     {
-                        __main_flib.FullScreen(bool.Parse(("true").ToLower(cul)), bool.Parse(("true").ToLower(cul)));
+                        __main_flib.FullScreen(true, true);
                     }
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Data.dat")).ToString().ToLower(cul) == ("false").ToLower(cul))
+                    if (!System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Data.dat")))
                     {
                         if (mainForm != null)
                         {
@@ -1459,7 +1459,7 @@ namespace Dbasic
                         }
                         return "";
                     }
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Fuente.clb")).ToString().ToLower(cul) == ("true").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Fuente.clb")))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Fuente.clb"), System.Text.Encoding.UTF8));
                         charCode = ((32).ToString(cul));
@@ -1503,7 +1503,7 @@ namespace Dbasic
                     }
                     htStreams.Add("_main_c1", new CStreamRandom(System.IO.Path.Combine(b4pdir, "Data.dat"), System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.ReadWrite));
                     htControls.Remove("__main_bin");
-                    __main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_c1"]), bool.Parse(("true").ToLower(cul)));
+                    __main_bin = new BinaryFile.BinaryFile(((System.IO.Stream) htStreams["_main_c1"]), true);
                     htControls.Add("__main_bin", __main_bin);
                     if (!CEnhancedObject.htShemotAzamim.Contains(__main_bin))
                     {
@@ -1526,7 +1526,7 @@ namespace Dbasic
                         System.GC.Collect();
                     }
                     htControls.Remove("__main_cbvel");
-                    __main_cbvel = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel2"), 0, 0, 0, 0, bool.Parse(("false").ToLower(cul)));
+                    __main_cbvel = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel2"), 0, 0, 0, 0, false);
                     htControls.Add("__main_cbvel", __main_cbvel);
                     if (!CEnhancedObject.htShemotAzamim.Contains(__main_cbvel))
                     {
@@ -1537,7 +1537,7 @@ namespace Dbasic
                     __main_cbvel.TickFrequency = 10;
                     System.Threading.Thread.Sleep(5000);
                     htControls.Remove("__main_colr");
-                    __main_colr = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel"), 0, 0, 0, 0, bool.Parse(("true").ToLower(cul)));
+                    __main_colr = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel"), 0, 0, 0, 0, true);
                     htControls.Add("__main_colr", __main_colr);
                     if (!CEnhancedObject.htShemotAzamim.Contains(__main_colr))
                     {
@@ -1545,7 +1545,7 @@ namespace Dbasic
                     }
                     __main_colr.ValueChanged += CEnhancedObject.MetapelEruim;
                     htControls.Remove("__main_colg");
-                    __main_colg = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel"), 0, 0, 0, 0, bool.Parse(("true").ToLower(cul)));
+                    __main_colg = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel"), 0, 0, 0, 0, true);
                     htControls.Add("__main_colg", __main_colg);
                     if (!CEnhancedObject.htShemotAzamim.Contains(__main_colg))
                     {
@@ -1553,7 +1553,7 @@ namespace Dbasic
                     }
                     __main_colg.ValueChanged += CEnhancedObject.MetapelEruim;
                     htControls.Remove("__main_colb");
-                    __main_colb = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel"), 0, 0, 0, 0, bool.Parse(("true").ToLower(cul)));
+                    __main_colb = new TrackBar.TrackBar(CEnhancedObject.GetControlStringOrRef("main","Panel"), 0, 0, 0, 0, true);
                     htControls.Add("__main_colb", __main_colb);
                     if (!CEnhancedObject.htShemotAzamim.Contains(__main_colb))
                     {
@@ -1566,7 +1566,7 @@ namespace Dbasic
                     __main_colr.TickFrequency = 256;
                     __main_colg.TickFrequency = 256;
                     __main_colb.TickFrequency = 256;
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Config.cfg")).ToString().ToLower(cul) == ("true").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Config.cfg")))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Config.cfg"), System.Text.Encoding.UTF8));
                         __main_cbcolor.SelectedIndex = ((int) (double.Parse(((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine(), cul)));
@@ -1580,31 +1580,31 @@ namespace Dbasic
                         configValue = (upperLine == null) ? "@eof@" : (upperLine);
                         if (LCompareEqual(configValue, ((1).ToString(cul))))
                         {
-                            __main_convm.Checked = bool.Parse(("true").ToLower(cul));
+                            __main_convm.Checked = true;
                         }
                         else
                         {
-                            __main_convm.Checked = bool.Parse(("false").ToLower(cul));
+                            __main_convm.Checked = false;
                         }
                         modeLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
                         configValue = (modeLine == null) ? "@eof@" : (modeLine);
                         if (LCompareEqual(configValue, ((0).ToString(cul))))
                         {
-                            __main_mode1.Checked = bool.Parse(("true").ToLower(cul));
+                            __main_mode1.Checked = true;
                         }
                         else
                         {
-                            __main_mode2.Checked = bool.Parse(("true").ToLower(cul));
+                            __main_mode2.Checked = true;
                         }
                         invertLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
                         configValue = (invertLine == null) ? "@eof@" : (invertLine);
                         if (LCompareEqual(configValue, ((1).ToString(cul))))
                         {
-                            __main_invert.Checked = bool.Parse(("true").ToLower(cul));
+                            __main_invert.Checked = true;
                         }
                         else
                         {
-                            __main_invert.Checked = bool.Parse(("false").ToLower(cul));
+                            __main_invert.Checked = false;
                         }
                         messageLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadToEnd().TrimEnd('\r', '\n');
                         __main_mens.Text = (messageLine == null) ? "@eof@" : (messageLine);
@@ -1620,7 +1620,7 @@ namespace Dbasic
                         __main_cbcolor.SelectedIndex = 5;
                         __main_cbvel.Value = 4;
                     }
-                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Frases.txt")).ToString().ToLower(cul) == ("true").ToLower(cul))
+                    if (System.IO.File.Exists(System.IO.Path.Combine(b4pdir, "Frases.txt")))
                     {
                         htStreams.Add("_main_c1", new CStreamReader(System.IO.Path.Combine(b4pdir, "Frases.txt"), System.Text.Encoding.UTF8));
                         firstPhrase = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
@@ -1657,7 +1657,7 @@ namespace Dbasic
                         __main_listafrases.Items.Add(("BANNERS.EXAMPLE LED BANNER BY JDOE"));
                     }
                     errorTarget_o__main_app_start = 1;
-                    if ((cPPC).ToLower(cul) == ("true").ToLower(cul))
+                    if (cPPC == "true")
                     {
                         __main_reg.RootKey(2147483649u);
                         sensorKey = ("ControlPanel\\MotionSensor");
@@ -1679,9 +1679,9 @@ namespace Dbasic
                 System.Drawing.Color layerColor = (System.Drawing.Color.FromArgb(-16711423));
                 transColor = layerColor;
                 foreBrush.Color = layerColor;
-                __main_f.ForeLayer = bool.Parse(("true").ToLower(cul));
+                __main_f.ForeLayer = true;
                 __main_f.show();
-                if ((cPPC).ToLower(cul) == ("true").ToLower(cul))
+                if (cPPC == "true")
                 {
                     if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= 240)
                     {
@@ -1709,7 +1709,7 @@ namespace Dbasic
                 {
                     CEnhancedObject.htShemotAzamim.Add(__main_tab,"__main_tab");
                 }
-                __main_tab.Visible = bool.Parse(("false").ToLower(cul));
+                __main_tab.Visible = false;
                 __main_tab.AddTabPage(("Texto"));
                 __main_tab.AddTabPage(("Color"));
                 __main_tab.AddTabPage(("Otros"));
@@ -1795,7 +1795,7 @@ namespace Dbasic
                 var__main_a8 = (((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 8).ToString(cul));
                 var__main_h8 = ((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) / (var__main_li == "" ? 0 : double.Parse(var__main_li, cul)))).ToString(cul));
                 htControls.Remove("__main_drawer");
-                __main_drawer = new ImageLib.Drawer((System.Windows.Forms.Form) CEnhancedObject.GetControlStringOrRef("main","F"), bool.Parse(("false").ToLower(cul)));
+                __main_drawer = new ImageLib.Drawer((System.Windows.Forms.Form) CEnhancedObject.GetControlStringOrRef("main","F"), false);
                 htControls.Add("__main_drawer", __main_drawer);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_drawer))
                 {
@@ -1970,8 +1970,8 @@ namespace Dbasic
                 __main_ro.Width = __main_bm.Width;
                 __main_ro.Height = __main_bm.Height;
                 __main_ro2.Y = ((int) (((var__main_h8 == "" ? 0 : double.Parse(var__main_h8, cul)) * __main_cbvel.Value)));
-                __main_drawer2.DrawImage1(__main_f.MyBitmap, __main_ro2.Value, __main_rd2.Value, bool.Parse(("true").ToLower(cul)));
-                __main_drawer.DrawImage1(__main_bm.Value, __main_ro.Value, __main_rd.Value, bool.Parse(("true").ToLower(cul)));
+                __main_drawer2.DrawImage1(__main_f.MyBitmap, __main_ro2.Value, __main_rd2.Value, true);
+                __main_drawer.DrawImage1(__main_bm.Value, __main_ro.Value, __main_rd.Value, true);
                 __main_drawer.Refresh(__main_rd.Value);
                 return "";
             }
@@ -1999,7 +1999,7 @@ namespace Dbasic
             string led5 = "";
             try
             {
-                System.Windows.Forms.Cursor.Current = (bool.Parse(("true").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
                 ledIndex = ((0).ToString(cul));
                 __main_pen.Color = System.Drawing.Color.FromArgb((-16777216));
                 __main_drawer3.FillRectangle(__main_pen.Value, 0, 0, 60, 10);
@@ -2034,7 +2034,7 @@ namespace Dbasic
                     grayBlue = ((0).ToString(cul));
                 }
                 __main_pengris.Color = System.Drawing.Color.FromArgb(System.Drawing.Color.FromArgb(((int) (((grayRed == "" ? 0 : double.Parse(grayRed, cul))))), ((int) (((grayGreen == "" ? 0 : double.Parse(grayGreen, cul))))), ((int) (((grayBlue == "" ? 0 : double.Parse(grayBlue, cul)))))).ToArgb());
-                if ((__main_mode2.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))
+                if (__main_mode2.Checked)
                 {
                     led1 = ((1).ToString(cul));
                     double step7 = 1;
@@ -2244,7 +2244,7 @@ namespace Dbasic
                         led1 = (((index13) + step13).ToString(cul));
                     }
                 }
-                System.Windows.Forms.Cursor.Current = (bool.Parse(("false").ToLower(cul)) ? System.Windows.Forms.Cursors.WaitCursor : System.Windows.Forms.Cursors.Default);
+                System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.Default;
                 return "";
             }
             catch (System.Exception __ex__)
@@ -2265,18 +2265,18 @@ namespace Dbasic
                 while (LCompareEqual(var__main_cerrar, ((0).ToString(cul))));
                 imageHeight = (((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul)) / 3 * 4).ToString(cul));
                 __main_f.drawImage(__main_f.foreGraphics, this.Other.GetBitmapFromString(__main_touchy[0]), 0, (int) ((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (imageHeight == "" ? 0 : double.Parse(imageHeight, cul))) / 2)), (int) ((var__main_ancho == "" ? 0 : double.Parse(var__main_ancho, cul))), (int) (((((var__main_alto == "" ? 0 : double.Parse(var__main_alto, cul)) - (imageHeight == "" ? 0 : double.Parse(imageHeight, cul))) / 2) + (imageHeight == "" ? 0 : double.Parse(imageHeight, cul)) - 1)));
-                __main_lmensaje.Visible = bool.Parse(("true").ToLower(cul));
-                __main_mens.Visible = bool.Parse(("true").ToLower(cul));
-                __main_cbcolor.Visible = bool.Parse(("true").ToLower(cul));
-                __main_lcolor.Visible = bool.Parse(("true").ToLower(cul));
-                __main_cbvel.Visible = bool.Parse(("true").ToLower(cul));
-                __main_lvel.Visible = bool.Parse(("true").ToLower(cul));
-                __main_bok.Visible = bool.Parse(("true").ToLower(cul));
-                __main_bsalir.Visible = bool.Parse(("true").ToLower(cul));
-                __main_teclado.Visible = bool.Parse(("true").ToLower(cul));
-                __main_convm.Visible = bool.Parse(("true").ToLower(cul));
-                __main_frases.Visible = bool.Parse(("true").ToLower(cul));
-                __main_tab.Visible = bool.Parse(("true").ToLower(cul));
+                __main_lmensaje.Visible = true;
+                __main_mens.Visible = true;
+                __main_cbcolor.Visible = true;
+                __main_lcolor.Visible = true;
+                __main_cbvel.Visible = true;
+                __main_lvel.Visible = true;
+                __main_bok.Visible = true;
+                __main_bsalir.Visible = true;
+                __main_teclado.Visible = true;
+                __main_convm.Visible = true;
+                __main_frases.Visible = true;
+                __main_tab.Visible = true;
                 return "";
             }
             catch (System.Exception __ex__)
@@ -2290,7 +2290,7 @@ namespace Dbasic
             string sensorKey = "";
             try
             {
-                if ((cPPC).ToLower(cul) == ("true").ToLower(cul))
+                if (cPPC == "true")
                 {
                     __main_reg.RootKey(2147483649u);
                     sensorKey = ("ControlPanel\\MotionSensor");
@@ -2351,25 +2351,25 @@ namespace Dbasic
             string flag = "";
             try
             {
-                __main_f.line(__main_f.foreGraphics, (0), (0), System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52 + 52, System.Drawing.Color.FromArgb(1, 1, 1), bool.Parse(("true").ToLower(cul)), bool.Parse(("true").ToLower(cul)));
-                __main_lmensaje.Visible = bool.Parse(("false").ToLower(cul));
-                __main_mens.Visible = bool.Parse(("false").ToLower(cul));
-                __main_cbcolor.Visible = bool.Parse(("false").ToLower(cul));
-                __main_lcolor.Visible = bool.Parse(("false").ToLower(cul));
-                __main_cbvel.Visible = bool.Parse(("false").ToLower(cul));
-                __main_lvel.Visible = bool.Parse(("false").ToLower(cul));
-                __main_bok.Visible = bool.Parse(("false").ToLower(cul));
-                __main_bsalir.Visible = bool.Parse(("false").ToLower(cul));
-                __main_teclado.Visible = bool.Parse(("false").ToLower(cul));
-                __main_convm.Visible = bool.Parse(("false").ToLower(cul));
-                __main_frases.Visible = bool.Parse(("false").ToLower(cul));
-                __main_tab.Visible = bool.Parse(("false").ToLower(cul));
+                __main_f.line(__main_f.foreGraphics, (0), (0), System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width, System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height - 52 + 52, System.Drawing.Color.FromArgb(1, 1, 1), true, true);
+                __main_lmensaje.Visible = false;
+                __main_mens.Visible = false;
+                __main_cbcolor.Visible = false;
+                __main_lcolor.Visible = false;
+                __main_cbvel.Visible = false;
+                __main_lvel.Visible = false;
+                __main_bok.Visible = false;
+                __main_bsalir.Visible = false;
+                __main_teclado.Visible = false;
+                __main_convm.Visible = false;
+                __main_frases.Visible = false;
+                __main_tab.Visible = false;
                 var__main_cerrar = ((0).ToString(cul));
                 htStreams.Add("_main_c1", new CStreamWriter(System.IO.Path.Combine(b4pdir, "Config.cfg"), false, System.Text.Encoding.UTF8));
                 ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((__main_cbcolor.SelectedIndex.ToString(cul)));
                 ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine(((__main_colr.Value * 65536) + (__main_colg.Value * 256) + __main_colb.Value).ToString(cul));
                 ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((__main_cbvel.Value.ToString(cul)));
-                if ((__main_convm.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))
+                if (__main_convm.Checked)
                 {
                     flag = ((1).ToString(cul));
                 }
@@ -2378,7 +2378,7 @@ namespace Dbasic
                     flag = ((0).ToString(cul));
                 }
                 ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((flag));
-                if ((__main_mode1.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))
+                if (__main_mode1.Checked)
                 {
                     flag = ((0).ToString(cul));
                 }
@@ -2387,7 +2387,7 @@ namespace Dbasic
                     flag = ((1).ToString(cul));
                 }
                 ((System.IO.StreamWriter) htStreams["_main_c1"]).WriteLine((flag));
-                if ((__main_invert.Checked.ToString(cul)).ToLower(cul) == ("true").ToLower(cul))
+                if (__main_invert.Checked)
                 {
                     flag = ((1).ToString(cul));
                 }
