@@ -77,7 +77,7 @@ namespace Dbasic
         private TrackBar.TrackBar __main_colg;
         private ImageLib.Rectangle __main_rd3;
         private ImageLib.Rectangle __main_rd2;
-        private object var__main_car;
+        private string[] var__main_car;
         private string var__main_ancho = "";
         private string var__main_a8 = "";
         private string var__main_letra = "";
@@ -339,7 +339,7 @@ namespace Dbasic
                 double index0 = (charIndex == "" ? 0 : double.Parse(charIndex, cul));
                 for (; ((step0 > 0) && (index0 <= limit0)) || ((step0 < 0) && (index0 >= limit0)); index0 += step0)
                 {
-                    letter = ((string[]) var__main_car)[text[(int) (((charIndex == "") ? 0 : double.Parse(charIndex, cul)))].ToString(cul)[0]];
+                    letter = var__main_car[text[(int) (((charIndex == "") ? 0 : double.Parse(charIndex, cul)))]];
                     var__main_letra = (letter == null) ? "" : (letter);
                     bits += var__main_letra.Replace(",", "");
                     bits += "0000000000000000";
@@ -1469,16 +1469,16 @@ namespace Dbasic
                         for (; ((step4 > 0) && (index4 <= limit4)) || ((step4 < 0) && (index4 >= limit4)); index4 += step4)
                         {
                             fontLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadLine();
-                            ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = (fontLine == null) ? "@eof@" : (fontLine);
-                            glyphCheck = ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
+                            var__main_car[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = (fontLine == null) ? "@eof@" : (fontLine);
+                            glyphCheck = var__main_car[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
                             if (LCompareEqual(((glyphCheck == null) ? "" : (glyphCheck)), ((0).ToString(cul))))
                             {
-                                ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = ("63636363636363636300000000000063630000000000006363636363636363630000000000000000");
+                                var__main_car[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = ("63636363636363636300000000000063630000000000006363636363636363630000000000000000");
                             }
                             else
                             {
-                                glyphLine = ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
-                                ((string[]) var__main_car)[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = ((glyphLine == null) ? "" : (glyphLine)) + ("0000000000000000");
+                                glyphLine = var__main_car[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))];
+                                var__main_car[(int) ((charCode == "" ? 0 : double.Parse(charCode, cul)))] = ((glyphLine == null) ? "" : (glyphLine)) + ("0000000000000000");
                             }
                             charCode = (((index4) + step4).ToString(cul));
                         }
@@ -1865,7 +1865,7 @@ namespace Dbasic
                     CEnhancedObject.htShemotAzamim.Add(__main_pen,"__main_pen");
                 }
                 htControls.Remove("__main_pengris");
-                __main_pengris = new ImageLib.Brush(System.Drawing.Color.FromArgb(System.Drawing.Color.FromArgb(63, 63, 63).ToArgb()));
+                __main_pengris = new ImageLib.Brush(System.Drawing.Color.FromArgb(63, 63, 63));
                 htControls.Add("__main_pengris", __main_pengris);
                 if (!CEnhancedObject.htShemotAzamim.Contains(__main_pengris))
                 {
@@ -1936,7 +1936,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.SelectedIndex = 0;
-                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value).ToArgb())));
+                __main_panel.BackColor = System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value);
                 return "";
             }
             catch (System.Exception __ex__)
@@ -1950,7 +1950,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.SelectedIndex = 0;
-                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value).ToArgb())));
+                __main_panel.BackColor = System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value);
                 return "";
             }
             catch (System.Exception __ex__)
@@ -2007,7 +2007,7 @@ namespace Dbasic
                 red = (System.Math.Floor((var__main_colorled == "" ? 0 : double.Parse(var__main_colorled, cul)) / 65536).ToString(cul));
                 green = (System.Math.Floor((((var__main_colorled == "" ? 0 : double.Parse(var__main_colorled, cul)) - ((red == "" ? 0 : double.Parse(red, cul)) * 65536)) / 256)).ToString(cul));
                 blue = (((var__main_colorled == "" ? 0 : double.Parse(var__main_colorled, cul)) - ((red == "" ? 0 : double.Parse(red, cul)) * 65536) - ((green == "" ? 0 : double.Parse(green, cul)) * 256)).ToString(cul));
-                __main_pen.Color = System.Drawing.Color.FromArgb(System.Drawing.Color.FromArgb(((int) (((red == "" ? 0 : double.Parse(red, cul))))), ((int) (((green == "" ? 0 : double.Parse(green, cul))))), ((int) (((blue == "" ? 0 : double.Parse(blue, cul)))))).ToArgb());
+                __main_pen.Color = System.Drawing.Color.FromArgb(((int) (((red == "" ? 0 : double.Parse(red, cul))))), ((int) (((green == "" ? 0 : double.Parse(green, cul))))), ((int) (((blue == "" ? 0 : double.Parse(blue, cul))))));
                 threshold = ((191).ToString(cul));
                 if (((red == "" ? 0 : double.Parse(red, cul)) >= (threshold == "" ? 0 : double.Parse(threshold, cul))))
                 {
@@ -2033,7 +2033,7 @@ namespace Dbasic
                 {
                     grayBlue = ((0).ToString(cul));
                 }
-                __main_pengris.Color = System.Drawing.Color.FromArgb(System.Drawing.Color.FromArgb(((int) (((grayRed == "" ? 0 : double.Parse(grayRed, cul))))), ((int) (((grayGreen == "" ? 0 : double.Parse(grayGreen, cul))))), ((int) (((grayBlue == "" ? 0 : double.Parse(grayBlue, cul)))))).ToArgb());
+                __main_pengris.Color = System.Drawing.Color.FromArgb(((int) (((grayRed == "" ? 0 : double.Parse(grayRed, cul))))), ((int) (((grayGreen == "" ? 0 : double.Parse(grayGreen, cul))))), ((int) (((grayBlue == "" ? 0 : double.Parse(grayBlue, cul))))));
                 if (__main_mode2.Checked)
                 {
                     led1 = ((1).ToString(cul));
@@ -2320,7 +2320,7 @@ namespace Dbasic
             try
             {
                 __main_cbcolor.SelectedIndex = 0;
-                __main_panel.BackColor = (System.Drawing.Color.FromArgb((System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value).ToArgb())));
+                __main_panel.BackColor = System.Drawing.Color.FromArgb(__main_colr.Value, __main_colg.Value, __main_colb.Value);
                 return "";
             }
             catch (System.Exception __ex__)
