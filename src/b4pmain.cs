@@ -289,7 +289,7 @@ namespace Dbasic
             string rowOffset = "";
             string charIndex = "";
             string padIndex = "";
-            string letter = "";
+            string glyph = "";
             string position = "";
             string led7 = "";
             string bits = "";
@@ -339,8 +339,8 @@ namespace Dbasic
                 double index0 = (charIndex == "" ? 0 : double.Parse(charIndex, cul));
                 for (; ((step0 > 0) && (index0 <= limit0)) || ((step0 < 0) && (index0 >= limit0)); index0 += step0)
                 {
-                    letter = var__main_car[text[(int) (((charIndex == "") ? 0 : double.Parse(charIndex, cul)))]];
-                    var__main_letra = (letter == null) ? "" : (letter);
+                    glyph = var__main_car[text[(int) (((charIndex == "") ? 0 : double.Parse(charIndex, cul)))]];
+                    var__main_letra = (glyph == null) ? "" : (glyph);
                     bits += var__main_letra.Replace(",", "");
                     bits += "0000000000000000";
                     charIndex = (((index0) + step0).ToString(cul));
