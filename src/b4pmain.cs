@@ -1607,7 +1607,7 @@ namespace Dbasic
                             __main_invert.Checked = false;
                         }
                         messageLine = ((System.IO.StreamReader) htStreams["_main_c1"]).ReadToEnd().TrimEnd('\r', '\n');
-                        __main_mens.Text = (messageLine == null) ? "@eof@" : (messageLine);
+                        __main_mens.Text = messageLine;
                         if (htStreams.Contains("_main_c1"))
                         {
                             ((IStream) htStreams["_main_c1"]).Close();
